@@ -313,6 +313,7 @@ public class JoystickConnecter : MonoBehaviour {
         if(PC && PC.timejump <= 0f) {
             PC.timejump = 1.5f;
             PC.rb.AddForce(PC.transform.up * (7 - PC.lowSpeed * 2), ForceMode.VelocityChange);
+            PC.ani.SetBool("Jump", true);
 
             SoundManager.SM.PlayAudio(SoundManager.SM.Jump);
         }
