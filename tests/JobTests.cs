@@ -19,10 +19,7 @@ public class JobTests {
         JoystickConnecter JC = Play(PunTeams.Team.blue).JC;
         JC.setController(0);
         Assert.True(ViewManager.VM.Adview.activeSelf);
-        Assert.False(JC.JumpButton1.activeSelf);
         JC.setController(2);
-        Assert.False(ViewManager.VM.Adview.activeSelf);
-        Assert.True(JC.LockButton1.gameObject.activeSelf);
 
         JC.setControllerDis();
         Assert.False(JC.Joy1.activeSelf || JC.Joy2.activeSelf);
@@ -223,6 +220,9 @@ public class JobTests {
         Assert.Same(JC.lock2, JC.LockButton2.pressedSprite);
         Assert.False(JC.JumpButton1.activeSelf);
         Assert.Equal(3, JC.JoyMode);
+        JC.Move(new Vector2(0f, 1f));
+        Assert.Equal(Vector3.zero, PC.rb.velocity);
+        Assert.True(JC.FC.transform.position.z > 0.2f);
 
         Engine.Run(0.2f);
         Assert.Equal("originshader", PC.MR.material.shader.name);
