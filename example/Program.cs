@@ -58,5 +58,5 @@ string State() {
         a.played.Clear();
     }
     return $"{player} | camera {fc.transform.position} rot {fc.transform.rotation.eulerAngles} Low {fc.Low} | shown {shown}"
-        + $" | lock sprite {scene.JC.LockButton1.normalSprite?.name} | Adview {ViewManager.VM.Adview.activeSelf} | sounds {sounds}";
+        + $" | lock sprite {scene.JC.LockButton1.normalSprite?.name} | Adview {ViewManager.VM.Adview.activeSelf} | hider alive {scene.Hider.Alive} | sounds {sounds}";
 }

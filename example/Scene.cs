@@ -5,6 +5,7 @@ using System.Reflection;
 public class Scene {
     public JoystickConnecter JC;
     public Player_Controller PC;
+    public Player_Controller Hider;
     public LangLabel[] Labels;
     public JumpExit JE = new JumpExit();
 
@@ -54,6 +55,9 @@ public class Scene {
             JC.FC = GM.fcamera;
             JC.FC.Target = PC.ViewPoint;
         }
+
+        // Another player of the room, as Photon would spawn it: a hider within a seeker's reach.
+        Hider = Player(PunTeams.Team.blue, new Vector3(1f, 0f, 1f));
 
         Labels = new LangLabel[] { Label("Jump"), Label("Lock") };
     }

@@ -180,16 +180,15 @@ public class JobTests {
     [Fact]
     public void BoomCatchesNearHidersForRedOnly() {
         Scene scene = Play(PunTeams.Team.red);
-        Player_Controller near = scene.Player(PunTeams.Team.blue, new Vector3(1f, 0f, 1f));
+        Player_Controller near = scene.Hider;
         Player_Controller far = scene.Player(PunTeams.Team.blue, new Vector3(5f, 0f, 0f));
         scene.JC.Boom();
         Assert.False(near.Alive);
         Assert.True(far.Alive && scene.PC.Alive);
 
         scene = Play(PunTeams.Team.blue);
-        near = scene.Player(PunTeams.Team.blue, new Vector3(1f, 0f, 0f));
         scene.JC.Boom();
-        Assert.True(near.Alive);
+        Assert.True(scene.Hider.Alive);
     }
 
     [Fact]
