@@ -207,10 +207,10 @@ public class JoystickConnecter : MonoBehaviour {
                 }
             }
         } else if(FC != null) {
-            float result = FC.transform.rotation.eulerAngles.y + (vec.x * 2);
+            float yaw = FC.transform.rotation.eulerAngles.y + (vec.x * 2);
 
             FC.transform.position = FC.transform.position + new Vector3(FC.transform.forward.x, 0f, FC.transform.forward.z) * vec.y * 0.3f;
-            FC.transform.rotation = Quaternion.Euler(new Vector3(FC.transform.rotation.eulerAngles.x, result, 0));
+            FC.transform.rotation = Quaternion.Euler(new Vector3(FC.transform.rotation.eulerAngles.x, yaw, 0));
         } else if(FC == null) {
             FC = Camera.main.GetComponent<FollowCamera>();
         }
@@ -293,10 +293,10 @@ public class JoystickConnecter : MonoBehaviour {
                 PC.transform.Rotate(PC.transform.up * (tempX * 1.75f));
             }
         } else if(FC != null) {
-            float resultX = FC.transform.rotation.eulerAngles.y + (tempX * 2);
-            float resultY = FC.transform.rotation.eulerAngles.x - (tempY * 1.5f);
+            float yaw = FC.transform.rotation.eulerAngles.y + (tempX * 2);
+            float pitch = FC.transform.rotation.eulerAngles.x - (tempY * 1.5f);
 
-            FC.transform.rotation = Quaternion.Euler(new Vector3(resultY, resultX, 0));
+            FC.transform.rotation = Quaternion.Euler(new Vector3(pitch, yaw, 0));
         } else if(FC == null) {
             FC = Camera.main.GetComponent<FollowCamera>();
         }
@@ -470,9 +470,9 @@ public class JoystickConnecter : MonoBehaviour {
 
     IEnumerator LockEn() {
         int count = 0;
-        bool cou = true;
+        bool flickering = true;
 
-        while(cou) {
+        while(flickering) {
             if(PC != null && count % 2 == 0) {
                 if(PC.MR != null) {
                     PC.MR.material.shader = GameManager.GM.shader;
@@ -494,7 +494,7 @@ public class JoystickConnecter : MonoBehaviour {
                         PC.MR.material.shader = GameManager.GM.originshader;
                     }
                 }
-                cou = false;
+                flickering = false;
             }
 
             count++;
