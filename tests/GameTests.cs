@@ -1,10 +1,10 @@
-// One test a job of JOBS.md through the scene that example/ builds, then the rules the jobs rest on.
+// One test for each thing the game does, through the scene that example/ builds, then the rules they rest on.
 // One class: the engine's objects and the game's managers are static, so the tests run one after another.
 using System.Linq;
 using UnityEngine;
 using Xunit;
 
-public class JobTests {
+public class GameTests {
     static Scene Play(PunTeams.Team team) {
         Scene scene = new Scene(team);
         Engine.Frame();
